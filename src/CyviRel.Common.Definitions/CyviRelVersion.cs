@@ -1,0 +1,242 @@
+using System.Collections.Generic;
+using Stack = System.Collections.Generic.Stack<string>;
+
+namespace CyviRel.Common.Definitions
+{
+	public class VersionInfo
+	{
+		public const int M_MAJOR_VERSION				= 21;
+		public const int M_MINOR_VERSION				= 4;
+		public const int M_BUILD_NUMBER					= 10123;
+		public const int M_PATCH_NUMBER					= 9;
+		public const string M_VERSION_STRING			= "21.4.10123.9";
+		public const string M_VERSION_STRING_WITH_UNDERSCORES			= "21_4_10123_9";
+		public const string M_VERSION_INFO_COMMENTS				= "";
+		public const string M_VERSION_INFO_COMPANY_NAME			= "M-Files Corporation";
+		public const string M_VERSION_INFO_LEGAL_COPYRIGHT		= "Copyright M-Files Corporation";
+		public const string M_VERSION_INFO_LEGAL_TRADEMARKS		= "M-Files is a registered trademark of M-Files Corporation.";
+		public const string M_VERSION_INFO_PRIVATE_BUILD			= "";
+		public const string M_VERSION_INFO_PRODUCT_NAME			= "M-Files";
+		public const string M_VERSION_INFO_SPECIAL_BUILD			= "";
+	}
+
+	/// <summary>
+	/// This file maintains backwards compatibility with the C++ nomenclature of identical naming between C++ constants and GUIDs.
+	/// </summary>
+	public class ComGuids
+	{
+		// {1E22A3DC-C8EF-52E9-A0B0-A8135A2CABF3}
+		public const string UUID_STRING_MFIdentityNET = "1E22A3DC-C8EF-52E9-A0B0-A8135A2CABF3";
+
+		// Interfaces.MFManagedReport.MFManagedReport
+		// {05EECE07-2E7C-51AC-B92E-E8AEA64ABACC}
+		public const string UUID_STRING_IMFManagedReport = "05EECE07-2E7C-51AC-B92E-E8AEA64ABACC";
+		// {EB73A611-D266-52C9-9717-1331DE77C4DF}
+		public const string UUID_STRING_IMFSSRSParamDataSource = "EB73A611-D266-52C9-9717-1331DE77C4DF";
+		// {5BD0F937-4EA8-527E-A39C-11024D2264CA}
+		public const string UUID_STRING_MFManagedReport_TypeLib = "5BD0F937-4EA8-527E-A39C-11024D2264CA";
+		// {2645C433-F09B-5CD1-9BDC-46880B1BF218}
+		public const string CLSID_STRING_MFReportViewer_SSRS = "2645C433-F09B-5CD1-9BDC-46880B1BF218";
+
+		// Interfaces.MFPDFConverter.MFPDFConverter
+		// {7B668645-0F64-543D-B5A7-D748A6FF252C}
+		public const string UUID_STRING_MFPDFConverter_TypeLib = "7B668645-0F64-543D-B5A7-D748A6FF252C";
+		// {59D22BEE-30F8-5563-9159-26A22DFF68A8}
+		public const string UUID_STRING_IMFPDFConverter = "59D22BEE-30F8-5563-9159-26A22DFF68A8";
+		// {BD1E9C69-2804-5045-A15D-73689A4E14F2}
+		public const string UUID_STRING_IMFMSGConverter = "BD1E9C69-2804-5045-A15D-73689A4E14F2";
+		// {85C8DC7E-D76C-590E-9E59-4A4CDCDBF17C}
+		public const string CLSID_STRING_MFPDFConverter = "85C8DC7E-D76C-590E-9E59-4A4CDCDBF17C";
+		// {5AC2E0C5-71A5-5E25-8835-2FFED7267B09}
+		public const string UUID_STRING_MFPDFConverter_PDFPermissions = "5AC2E0C5-71A5-5E25-8835-2FFED7267B09";
+		// {8496E080-87F1-5605-B34F-9089CD181EF9}
+		public const string UUID_STRING_MFPDFConverter_PDFOptions = "8496E080-87F1-5605-B34F-9089CD181EF9";
+
+		// Interfaces.MFVaultSettingsManager.MFVaultSettingsManager
+		// {4E6CF337-5B2D-5502-818B-084728EC609A}
+		public const string UUID_STRING_MFVaultSettingsManager_TypeLib = "4E6CF337-5B2D-5502-818B-084728EC609A";
+		// {240ED861-9167-5989-8674-E9CC0D0A5F7B}
+		public const string UUID_STRING_IMFVaultSettingsManager = "240ED861-9167-5989-8674-E9CC0D0A5F7B";
+		// {E67E07E9-3055-5D9B-BC82-F85E8CF3F617}
+		public const string CLSID_STRING_MFVaultSettingsManager = "E67E07E9-3055-5D9B-BC82-F85E8CF3F617";
+
+		// MFReplicationTransport.cpp
+		// {5FA6ADEA-4BF3-5097-B326-91EC537F9B2D}
+		public const string UUID_STRING_IMFReplicationTransport = "5FA6ADEA-4BF3-5097-B326-91EC537F9B2D";
+		// {91242345-9A9C-53E8-83B2-F13FD354725A}
+		public const string CLSID_STRING_MFReplicationTransport = "91242345-9A9C-53E8-83B2-F13FD354725A";
+		// {E89B0426-6AB9-55F6-9614-7998F56A2061}
+		public const string UUID_STRING_IMFReplicationPackageList = "E89B0426-6AB9-55F6-9614-7998F56A2061";
+		// {157E5A99-6CAB-5800-9078-CC6BAC156CFB}
+		public const string CLSID_STRING_MFReplicationPackageList = "157E5A99-6CAB-5800-9078-CC6BAC156CFB";
+		// {8F97ED58-119C-5A0F-B2F3-B8AEF6CEEE06}
+		public const string UUID_STRING_MFReplicationTransport_ReplicationPackageInfo = "8F97ED58-119C-5A0F-B2F3-B8AEF6CEEE06";
+		// {5A69717A-02E1-58AB-881C-62110253C627}
+		public const string UUID_STRING_MFReplicationPackageStatus = "5A69717A-02E1-58AB-881C-62110253C627";
+
+		// Interfaces.MFSharedLocations.MFSharedLocations
+		// {F2AF0756-634A-50E0-90BD-765C5DB93953}
+		public const string UUID_STRING_IMFSharedLocations = "F2AF0756-634A-50E0-90BD-765C5DB93953";
+		// {4CC418B5-CC9A-535A-8828-C04DB47E7673}
+		public const string UUID_STRING_MFSharedLocations_TypeLib = "4CC418B5-CC9A-535A-8828-C04DB47E7673";
+		// {F9931018-2BCC-5AD5-B151-FF6E001B0AC3}
+		public const string CLSID_STRING_MFSharedLocations = "F9931018-2BCC-5AD5-B151-FF6E001B0AC3";
+
+		// Interfaces.MFAutoCAD.MFAutoCADAddInMgd
+		// {89B6DD70-661E-5E4B-A378-208F3EF87AA2}
+		public const string UUID_STRING_MFAutoCADAddInMgd_TypeLib = "89B6DD70-661E-5E4B-A378-208F3EF87AA2";
+
+		// Interfaces.MFExchangeEmailArchive.MFExchangeEmailArchive
+		// {4C26B073-9581-541D-B48C-97A6D21103CF}
+		public const string UUID_STRING_MFExchangeEmailArchive_TypeLib = "4C26B073-9581-541D-B48C-97A6D21103CF";
+
+		// Interfaces.MFAuthenticationProviders.MFAuthenticationProviders
+		// {64AFCCA0-870E-5A64-BF10-33E530924712}
+		public const string UUID_STRING_IMFClientAuthentication = "64AFCCA0-870E-5A64-BF10-33E530924712";
+		// {DB48A019-AD85-5A54-9249-3BD351947CA4}
+		public const string UUID_STRING_IMFServerAuthentication = "DB48A019-AD85-5A54-9249-3BD351947CA4";
+		// {58EDFC15-1261-52FC-B7F7-95E1C925E14D}
+		public const string UUID_STRING_IMFAuthenticationPluginBridge = "58EDFC15-1261-52FC-B7F7-95E1C925E14D";
+		// {F4C5D5CA-0FA2-5D66-BECE-EE8D872EEF66}
+		public const string CLSID_STRING_MFAuthenticationPluginBridge = "F4C5D5CA-0FA2-5D66-BECE-EE8D872EEF66";
+		// {A56E38D5-4DF1-532B-9B99-AB9351821416}
+		public const string UUID_STRING_MFAuthenticationProvidersCore_TypeLib = "A56E38D5-4DF1-532B-9B99-AB9351821416";
+		// {914BF77A-177E-5706-ACBB-54133BA5116A}
+		public const string UUID_STRING_IMFStringDictionary = "914BF77A-177E-5706-ACBB-54133BA5116A";
+		// {1F7B31FC-7247-5F0E-97A9-9197E8115033}
+		public const string CLSID_STRING_MFStringDictionary = "1F7B31FC-7247-5F0E-97A9-9197E8115033";
+		// {4BF09B9F-60BE-53C3-97B4-D39FB64108BE}
+		public const string UUID_STRING_IMFStringList = "4BF09B9F-60BE-53C3-97B4-D39FB64108BE";
+		// {13D895CA-4633-5C51-9A19-1D3AE259107C}
+		public const string CLSID_STRING_MFStringList = "13D895CA-4633-5C51-9A19-1D3AE259107C";
+		// {E2592BFF-0855-53FF-B529-C50AA94FDF69}
+		public const string UUID_STRING_MFAuthenticationProviders_TypeLib = "E2592BFF-0855-53FF-B529-C50AA94FDF69";
+
+		// Plugins.MFAuthenticationPluginBridgeWrapper.MFAuthenticationPluginBridgeWrapper
+		// {0797B9D7-3079-5531-934C-F890BF189BB8}
+		public const string UUID_STRING_MFAuthenticationProvidersOAuth_TypeLib = "0797B9D7-3079-5531-934C-F890BF189BB8";
+		// {6C1C1FED-3200-5896-90A2-3D4D314AFF37}
+		public const string UUID_STRING_MFAuthenticationPluginBridge_TypeLib = "6C1C1FED-3200-5896-90A2-3D4D314AFF37";
+
+		// Plugins.MFAuthenticationProviders.MFAuthenticationProviders
+		// {C82CEE3E-EA22-5740-B3B2-D93A4D6B7322}
+		public const string UUID_STRING_MFAuthenticationProvidersLDAP_TypeLib = "C82CEE3E-EA22-5740-B3B2-D93A4D6B7322";
+		// {3B6D0A67-CF2B-56CB-ACF9-1B4EC9A7A294}
+		public const string UUID_STRING_IMFSamlLoginHelper = "3B6D0A67-CF2B-56CB-ACF9-1B4EC9A7A294";
+		// {56FD53CB-5254-557E-B27C-0391382EFB33}
+		public const string CLSID_STRING_MFSamlLoginHelper = "56FD53CB-5254-557E-B27C-0391382EFB33";
+		// {FB3A5613-7A18-52A0-9483-672D6AB38EF9}
+		public const string UUID_STRING_MFSamlLoginHelper_TypeLib = "FB3A5613-7A18-52A0-9483-672D6AB38EF9";
+
+		// Plugins.MFReplicationTransport.MFReplicationTransport
+		// {487010D6-6D68-5649-B261-04FE202BCF4B}
+		public const string UUID_STRING_MFReplicationTransport_TypeLib = "487010D6-6D68-5649-B261-04FE202BCF4B";
+
+		// Plugins.MFSynchronizationProviders.MFSynchronizationProviders
+		// {7A18B405-EBF5-53A6-A92E-8E0A7E4C290D}
+		public const string UUID_STRING_MFSynchronizationProviders_TypeLib = "7A18B405-EBF5-53A6-A92E-8E0A7E4C290D";
+		// {F5F41569-9B43-5020-8858-C38C3AE3E0A7}
+		public const string UUID_STRING_MFSynchronizationPluginBridge_TypeLib = "F5F41569-9B43-5020-8858-C38C3AE3E0A7";
+		// {1F94A30F-537F-54E6-9D06-121432453EBD}
+		public const string CLSID_STRING_MFSynchronizationPluginBridge = "1F94A30F-537F-54E6-9D06-121432453EBD";
+		// {CC21DB78-69B7-5058-913A-1C287CBCCE4C}
+		public const string UUID_STRING_IMFSynchronizationPluginBridge = "CC21DB78-69B7-5058-913A-1C287CBCCE4C";
+		// {2A39E87A-3128-5CC1-8F63-7228311C5F78}
+		public const string UUID_STRING_MFSynchronizationProvidersAzureAD_TypeLib = "2A39E87A-3128-5CC1-8F63-7228311C5F78";
+		// {7F80C4C2-2D40-511E-945F-203895E9AFCD}
+		public const string UUID_STRING_MFSynchronizationProvidersLDAP_TypeLib = "7F80C4C2-2D40-511E-945F-203895E9AFCD";
+
+		// Common.Definitions.Synchronization.SynchronizationWrapper
+		// {AE7D7C1A-912B-5E73-B83B-DB4598B66508}
+		public const string UUID_STRING_IMFSynchronization = "AE7D7C1A-912B-5E73-B83B-DB4598B66508";
+		// {D51B7EA4-04EB-5205-A977-45262C8AF898}
+		public const string UUID_STRING_IMFSynchronizationStringList = "D51B7EA4-04EB-5205-A977-45262C8AF898";
+		// {B50E66CB-1FE9-5C62-96A8-A1A82060EA61}
+		public const string CLSID_STRING_MFSynchronizationStringList = "B50E66CB-1FE9-5C62-96A8-A1A82060EA61";
+		// {2B7E94C5-C690-50B3-BCBB-63E0C34F0935}
+		public const string UUID_STRING_IMFSynchronizationStringDictionary = "2B7E94C5-C690-50B3-BCBB-63E0C34F0935";
+		// {B638802D-C7EC-5666-BE81-A889CFC2E02B}
+		public const string CLSID_STRING_MFSynchronizationStringDictionary = "B638802D-C7EC-5666-BE81-A889CFC2E02B";
+		// {13EE074A-0AB3-56E0-8F68-6C4279877060}
+		public const string UUID_STRING_MFSynchronization_ExternalGroupImportMode = "13EE074A-0AB3-56E0-8F68-6C4279877060";
+
+		// {5682C7C4-34EB-5649-BB2A-BF2ADEFC1B93}
+		public const string UUID_STRING_MFClientLib_TypeLib = "5682C7C4-34EB-5649-BB2A-BF2ADEFC1B93";
+
+
+		// {A287FEAA-B4AF-5786-9102-1724FAB66441}
+		public const string UUID_STRING_FileExtractor_MFFileInformationExtractor_TypeLib = "A287FEAA-B4AF-5786-9102-1724FAB66441";
+		// {0F870AE3-E174-5DD1-A04F-B7E6AE7E7373}
+		public const string UUID_STRING_FileExtractor_FieldType = "0F870AE3-E174-5DD1-A04F-B7E6AE7E7373";
+		// {AD91D155-D68A-53DA-8C2E-11D9F059BC9E}
+		public const string UUID_STRING_FileExtractor_EmailImportance = "AD91D155-D68A-53DA-8C2E-11D9F059BC9E";
+		// {0CA70FB9-5E2B-55E5-80CC-FE06880F616B}
+		public const string UUID_STRING_FileExtractor_EmailSensitivity = "0CA70FB9-5E2B-55E5-80CC-FE06880F616B";
+		// {A6BE6DB4-C208-512C-9CCF-11203BA358F7}
+		public const string UUID_STRING_FileExtractor_FileType = "A6BE6DB4-C208-512C-9CCF-11203BA358F7";
+		// {2E4B45EE-102B-509A-BE6E-FEF95BF304B3}
+		public const string CLSID_STRING_FileExtractor_FileInformation = "2E4B45EE-102B-509A-BE6E-FEF95BF304B3";
+		// {E7222725-FD62-5DD8-8B5B-3C61D8FEB940}
+		public const string IID_STRING_FileExtractor_IMFFileInformation = "E7222725-FD62-5DD8-8B5B-3C61D8FEB940";
+		// {35B7E8DA-AAF0-5314-A09F-C7BA36BBDA02}
+		public const string CLSID_STRING_FileExtractor_FileInformationExtractor = "35B7E8DA-AAF0-5314-A09F-C7BA36BBDA02";
+		// {4F0A0F26-1728-55E7-9D98-3B2190A48FA3}
+		public const string IID_STRING_FileExtractor_IMFFileInformationExtractor = "4F0A0F26-1728-55E7-9D98-3B2190A48FA3";
+
+
+		// {9BD824D0-434C-5032-8D51-70857715DF62}
+		public const string UUID_STRING_FileMetadataSync_TypeLib = "9BD824D0-434C-5032-8D51-70857715DF62";
+		// {73A7FF6D-DF15-5587-A08B-81827FE13016}
+		public const string IID_STRING_FileMetadataSync_IFileMetadataUpdater = "73A7FF6D-DF15-5587-A08B-81827FE13016";
+		// {BD49B530-BA68-50B6-B035-2EF03DFD66F2}
+		public const string CLSID_STRING_FileMetadataSync_FileMetadataUpdater = "BD49B530-BA68-50B6-B035-2EF03DFD66F2";
+
+
+		// {AA1956EA-78B8-5CD6-9F31-B32092EE3CFE}
+		public const string UUID_STRING_MFAnalytics_TypeLib = "AA1956EA-78B8-5CD6-9F31-B32092EE3CFE";
+		// {0C0ED5EB-E339-5C40-BE34-734BB39877B9}
+		public const string UUID_STRING_MFAnalytics_TelemetryChannelMode = "0C0ED5EB-E339-5C40-BE34-734BB39877B9";
+		// {13B46ABD-A846-5AF2-8920-D6E4F6297A6F}
+		public const string UUID_STRING_MFAnalytics_DebugLogMode = "13B46ABD-A846-5AF2-8920-D6E4F6297A6F";
+		// {32E6BC38-18F0-5A40-A56D-BEDAD9C556D8}
+		public const string IID_STRING_MFAnalytics_IAnalytics = "32E6BC38-18F0-5A40-A56D-BEDAD9C556D8";
+		// {9341027F-6884-5347-8DF4-12AB9C9530EA}
+		public const string CLSID_STRING_MFAnalytics_Analytics = "9341027F-6884-5347-8DF4-12AB9C9530EA";
+
+
+		// {8576317A-58BB-5EDA-9574-C61D5547BCE7}
+		public const string UUID_STRING_MFExternalMailSources_TypeLib = "8576317A-58BB-5EDA-9574-C61D5547BCE7";
+		// {5D1B4677-07F7-5EA4-9D09-4D1D4096CA7C}
+		public const string UUID_STRING_IExternalMailSourceAuthJson = "5D1B4677-07F7-5EA4-9D09-4D1D4096CA7C";
+		// {E0516950-08CF-54E6-91B4-A38FDB549A09}
+		public const string UUID_STRING_IExternalMailSourceAuthFactoryJson = "E0516950-08CF-54E6-91B4-A38FDB549A09";
+		// {FC461F84-DC0F-50E6-958B-39F822F93643}
+		public const string UUID_STRING_IExternalMailSourceJson = "FC461F84-DC0F-50E6-958B-39F822F93643";
+		// {54469617-7D43-58DE-AC0C-C45F34243D3E}
+		public const string UUID_STRING_IExternalMailSource = "54469617-7D43-58DE-AC0C-C45F34243D3E";
+		// {F66B285A-42B2-583E-9605-05A3144B6506}
+		public const string UUID_STRING_IExternalMailSourceFactoryJson = "F66B285A-42B2-583E-9605-05A3144B6506";
+		// {93FB0374-DCE7-5870-B2E1-D046A1751DEF}
+		public const string UUID_STRING_IExternalMailSourceFactory = "93FB0374-DCE7-5870-B2E1-D046A1751DEF";
+		// {E63E77CC-36BC-537A-BC3A-52976976B76A}
+		public const string CLSID_STRING_ExternalMailSourceAuthFactory = "E63E77CC-36BC-537A-BC3A-52976976B76A";
+		// {09D4D7FC-802F-59DE-B9B1-7B316E5DE719}
+		public const string CLSID_STRING_ExternalMailSourceAuthBasic = "09D4D7FC-802F-59DE-B9B1-7B316E5DE719";
+		// {98E83728-601A-5D91-A6E0-D150BE8AB35E}
+		public const string CLSID_STRING_ExternalMailSourceAuthGoogle = "98E83728-601A-5D91-A6E0-D150BE8AB35E";
+		// {3FBB5E51-7DBC-50CC-9701-E791A141EEB0}
+		public const string CLSID_STRING_ExternalMailSourceAuthMicrosoft = "3FBB5E51-7DBC-50CC-9701-E791A141EEB0";
+		// {61DEFBE9-ED62-52A1-812F-FF8E4E85ED51}
+		public const string CLSID_STRING_ExternalMailSourceFactory = "61DEFBE9-ED62-52A1-812F-FF8E4E85ED51";
+		// {ADB1918D-1083-5CC7-A3BF-271F4F17A551}
+		public const string CLSID_STRING_ExternalMailSourceGoogleMail = "ADB1918D-1083-5CC7-A3BF-271F4F17A551";
+		// {F0DE0C08-BDA3-5974-B874-10CEBE5A5CD9}
+		public const string CLSID_STRING_ExternalMailSourceImap4 = "F0DE0C08-BDA3-5974-B874-10CEBE5A5CD9";
+		// {5AF61642-A1BA-581F-9728-AA731BCF04BE}
+		public const string CLSID_STRING_ExternalMailSourceOffice365Online = "5AF61642-A1BA-581F-9728-AA731BCF04BE";
+		// {C6799D36-0F4D-539E-BE59-210B7C6060B3}
+		public const string UUID_STRING_IExternalMailSourcesModule = "C6799D36-0F4D-539E-BE59-210B7C6060B3";
+		// {1B0AE673-CDA9-5E12-BAB0-F231D45A2F23}
+		public const string CLSID_STRING_ExternalMailSourcesModule = "1B0AE673-CDA9-5E12-BAB0-F231D45A2F23";
+	}
+}
