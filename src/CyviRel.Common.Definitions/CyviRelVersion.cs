@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using Stack = System.Collections.Generic.Stack<string>;
-
 namespace CyviRel.Common.Definitions
 {
 	public class VersionInfo

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using Stack = System.Collections.Generic.Stack<string>;
 using System.Runtime.InteropServices;
 using CyviRel.Common.Definitions;
 
