@@ -38,7 +38,7 @@ namespace CyviRel.Client.MFDashboardItf
 	#endregion
 	#region Structs
 
-	[StructLayout( LayoutKind.Sequential, CharSet = System.Runtime.InteropServices.CharSet.Unicode )]
+	[StructLayout( LayoutKind.Sequential, CharSet = CharSet.Unicode )]
 		[ComVisible( true )]
         public struct SSRSParameterInfo
 	{
@@ -47,7 +47,7 @@ namespace CyviRel.Client.MFDashboardItf
 		public bool                  canReceiveMultipleValues;
 	}
 
-	[StructLayout( LayoutKind.Sequential, CharSet = System.Runtime.InteropServices.CharSet.Unicode )]
+	[StructLayout( LayoutKind.Sequential, CharSet = CharSet.Unicode )]
 		[ComVisible( true )]
         public struct SSRSParameterValue
 	{
@@ -56,7 +56,7 @@ namespace CyviRel.Client.MFDashboardItf
 		public string[]             valueStrings;
 	}
 
-	[StructLayout( LayoutKind.Sequential, CharSet = System.Runtime.InteropServices.CharSet.Unicode )]
+	[StructLayout( LayoutKind.Sequential, CharSet = CharSet.Unicode )]
 		[ComVisible( true )]
         public struct SSRSParameterValueFixedArray
 	{
